@@ -8,7 +8,6 @@ using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.parser;
 using System.Text.RegularExpressions;
 using iTextSharp.text.xml.xmp;
-using iTextSharp.xmp;
 using System.Windows.Forms;
 using System.Xml;
 using iTextSharp.text.factories;

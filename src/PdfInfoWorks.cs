@@ -266,6 +266,47 @@ namespace ExtractISBNFromPDF
             }
         }
         /// <summary>
+        /// Writes the JPEG images (DCTDecode, their raw streams) of pages startPage to endPage into
+        /// outputDir, created when missing. Pages past the end are left out.
+        /// </summary>
+        public void extractImages(string fullFileName, string outputDir, int startPage, int endPage)
+        {
+            logger.Log(LogLevel.Trace, "Procedure extractImages called on  " + fullFileName + " Output to " + outputDir);
+            if (!CheckExist(fullFileName))
+            {
+                return;
+            }
+            try
+            {
+                Directory.CreateDirectory(outputDir);
+                PdfReader reader = new PdfReader(fullFileName);
+                for (int i = startPage; i <= endPage && i <= reader.NumberOfPages; i++)
+                {
+                    PdfDictionary resources = (PdfDictionary)PdfReader.GetPdfObject(reader.GetPageN(i).Get(PdfName.Resources));
+                    PdfDictionary xObjects = resources == null ? null : (PdfDictionary)PdfReader.GetPdfObject(resources.Get(PdfName.Xobject));
+                    if (xObjects == null)
+                    {
+                        continue;
+                    }
+                    int n = 0;
+                    foreach (PdfName key in xObjects.Keys)
+                    {
+                        PrStream stream = PdfReader.GetPdfObject(xObjects.Get(key)) as PrStream;
+                        if (stream != null && PdfName.Image.Equals(stream.Get(PdfName.Subtype)) && PdfName.Dctdecode.Equals(stream.Get(PdfName.Filter)))
+                        {
+                            File.WriteAllBytes(Path.Combine(outputDir, "page" + i + "_" + n++ + ".jpg"), PdfReader.GetStreamBytesRaw(stream));
+                        }
+                    }
+                }
+                reader.Close();
+            }
+            catch (Exception e)
+            {
+                logger.Log(LogLevel.Trace, "Procedure extractImages Exception: " + e.Message);
+            }
+        }
+
+        /// <summary>
         /// Unlike the PDFExtractor version, a missing image or a missing tesseract executable
         /// returns null, and no console window is shown.
         /// </summary>
@@ -291,7 +332,7 @@ namespace ExtractISBNFromPDF
             prc.StartInfo.FileName = TesseractFullPath;
             prc.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
             prc.StartInfo.CreateNoWindow = true;
-            prc.StartInfo.Arguments = p_name + " " + outp_name + " -psm 1";
+            prc.StartInfo.Arguments = p_name + " " + outp_name + " --psm 1";
             prc.StartInfo.UseShellExecute = false;
             prc.StartInfo.RedirectStandardOutput = true;
             prc.Start();
