@@ -224,8 +224,7 @@ namespace ExtractISBNFromPDF
                                 {
                                     saveDirectory.Create();
                                 }
-                                pdfIsIt.WriteXmpMetaData(fullName, NewFileName, metaData);
-                                return true;
+                                return pdfIsIt.WriteXmpMetaData(fullName, NewFileName, metaData) == "true";
 
                             }
                             catch (Exception)
@@ -281,13 +280,12 @@ namespace ExtractISBNFromPDF
 
                 case BookType.PDF:
                     // With XMP rewriting, the file is written by SaveXMP and CopyMoveAsIs is never
-                    // run. In that case isActuallySaved stays false and the original is never
-                    // moved, even when JustRenameOriginalFile is set. The result of SaveXMP is
-                    // ignored.
+                    // run. In that case the original is never moved, even when
+                    // JustRenameOriginalFile is set.
                     if (ReWriteNewXMPbool)
                     {
                         GenerateXMPSchema();
-                        SaveXMP();
+                        isActuallySaved = SaveXMP();
                     }
                     else
                     {
@@ -324,9 +322,7 @@ namespace ExtractISBNFromPDF
             }
 
 
-            // This returns true whenever an ISBN was set, even if copying or writing XMP failed.
-            // Check IsActuallySaved for the copy or move path.
-            return true;
+            return isActuallySaved;
         }
 
         public void GenerateXMPSchema()

@@ -76,6 +76,7 @@ namespace ExtractISBNFromPDF
                 b.RenameWithNewISBNbool = settings.RenameWithNewISBNbool;
                 b.JustRenameOriginalFile = settings.JustRenameOriginalFile;
                 string isbn;
+                bool saved = false;
                 if (settings.ScanTextOnly)
                 {
                     isbn = scanner.TextScan(b);
@@ -90,10 +91,10 @@ namespace ExtractISBNFromPDF
                 }
                 if (isbn != null && b.RenameWithNewISBNbool)
                 {
-                    b.Save();
+                    saved = b.Save();
                 }
                 b.cleanUp();
-                listViewResults.Items.Add(new ListViewItem(new[] { file.FullName, isbn ?? "", b.NewFileName ?? "" }));
+                listViewResults.Items.Add(new ListViewItem(new[] { file.FullName, isbn ?? "", saved ? b.NewFileName : "" }));
             }
         }
 

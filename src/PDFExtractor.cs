@@ -29,7 +29,7 @@ namespace ExtractISBNFromPDF
         public string extractTextusingIText(string fullFileName, int startPage, int endPage)
         {
             logger.Log(LogLevel.Trace, "Using IText to extract text...");
-            StringBuilder text = null;
+            StringBuilder text = new StringBuilder();
             PdfReader reader = null;
             ITextExtractionStrategy strategy = null;
             string currentText = null;
@@ -37,7 +37,6 @@ namespace ExtractISBNFromPDF
             {
                 for (int i = startPage; i <= endPage; i++)
                 {
-                    text = new StringBuilder();
                     reader = new PdfReader(fullFileName);
                     strategy = new SimpleTextExtractionStrategy();
                     currentText = PdfTextExtractor.GetTextFromPage(reader, i, strategy);
@@ -52,6 +51,10 @@ namespace ExtractISBNFromPDF
             catch (Exception ex)
             {
                 Console.Out.WriteLine(ex.Message);
+                if (reader != null)
+                {
+                    reader.Close();
+                }
                 return null;
             }
         }
@@ -70,11 +73,15 @@ namespace ExtractISBNFromPDF
                 _Tesseract = new TesseractEngine(@"./tessdata", "eng", EngineMode.TesseractOnly);
                 // AutoOsd adds orientation and script detection to automatic page segmentation.
                 _Tesseract.DefaultPageSegMode = PageSegMode.AutoOsd;
-                Pix img = Pix.LoadFromFile(fullFileName);
+                Pix loaded = Pix.LoadFromFile(fullFileName);
                 // Straightening a rotated scan first helps line detection.
-                img = img.Deskew();
+                Pix img = loaded.Deskew();
+                loaded.Dispose();
                 Page recognized = _Tesseract.Process(img);
                 string OCRText = recognized.GetText();
+                recognized.Dispose();
+                img.Dispose();
+                _Tesseract.Dispose();
                 return OCRText.ToString();
             }
             catch(Exception e)
@@ -191,8 +198,6 @@ namespace ExtractISBNFromPDF
             XmlDocument sch_doc = new XmlDocument();
             sch_doc.Load(@"XMLFILE3.txt");
             String fname = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-            inputFile = @"D:\rrrrr\New folder\1.pdf";
-            outputFile = @"D:\rrrrr\New folder\1_changed.pdf";
             PdfReader reader = new PdfReader(inputFile);//read
             using (FileStream fs = new FileStream(outputFile, FileMode.Create, FileAccess.Write, FileShare.None))
             using (PdfStamper stamper = new PdfStamper(reader, fs))
@@ -207,7 +212,7 @@ namespace ExtractISBNFromPDF
                 string x = " <rdf:Description xmlns:prism=";
                 string y = @"http://prismstandard.org/namespaces/basic/2.0/";
                 y = "\"" + y + "\"";
-                x = x + y + "rdf:about=\"\">" + "<prism:isbn>9783540721215</prism:isbn>" + "</rdf:Description>" + "</rdf:RDF>";
+                x = x + y + " rdf:about=\"\">" + "<prism:isbn>9783540721215</prism:isbn>" + "</rdf:Description>" + "</rdf:RDF>";
 
                 // ASCII decoding turns any non-ASCII byte into '?'.
                 String text = System.Text.Encoding.ASCII.GetString(ms.ToArray());

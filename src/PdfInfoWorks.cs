@@ -50,6 +50,7 @@ namespace ExtractISBNFromPDF
                 {
                     reader = new PdfReader(src);
                     meta = reader.Metadata;
+                    reader.Close();
                     return meta;
                 }
                 catch (Exception e)
@@ -88,6 +89,14 @@ namespace ExtractISBNFromPDF
                 }
                 catch (Exception e)
                 {
+                    if (fs != null)
+                    {
+                        fs.Close();
+                    }
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
                     return e.Message;
                 }
 
@@ -109,11 +118,13 @@ namespace ExtractISBNFromPDF
             {
                 PdfReader reader = null;
                 PdfStamper pdfstamper = null;
+                FileStream fs = null;
 
                 try
                 {
                     reader = new PdfReader(src);
-                    pdfstamper = new PdfStamper(reader, new FileStream(outputFile, FileMode.OpenOrCreate, FileAccess.ReadWrite));
+                    fs = new FileStream(outputFile, FileMode.Create, FileAccess.ReadWrite);
+                    pdfstamper = new PdfStamper(reader, fs);
                     PdfInfoWorks pdfWorks = new PdfInfoWorks();
                     pdfstamper.XmpMetadata = metaData;
                     pdfstamper.Close();
@@ -123,6 +134,14 @@ namespace ExtractISBNFromPDF
                 catch (Exception e)
                 {
                     logger.Log(LogLevel.Trace, "Procedure WriteXmpMetaData Exception  " + e.Message);
+                    if (fs != null)
+                    {
+                        fs.Close();
+                    }
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
                     return e.Message;
                 }
             }
@@ -166,12 +185,12 @@ namespace ExtractISBNFromPDF
             isbn = Regex.Replace(isbn, ":", "");
             isbn = Regex.Replace(isbn, "-", "");
             isbn = Regex.Replace(isbn, " ", "");
-            isbn = Regex.Replace(isbn, "isbn10", "");
+            isbn = Regex.Replace(isbn, "isbn10", "", RegexOptions.IgnoreCase);
             isbn = Regex.Replace(isbn, "ISBN10", "");
             isbn = Regex.Replace(isbn, "ISBN13", "");
-            isbn = Regex.Replace(isbn, "isbn13", "");
+            isbn = Regex.Replace(isbn, "isbn13", "", RegexOptions.IgnoreCase);
             isbn = Regex.Replace(isbn, "isbn", "");
-            // Mixed-case labels survive here, but their letters are dropped by the digit filter
+            // A mixed-case "Isbn" survives here, but its letters are dropped by the digit filter
             // below.
             isbn = Regex.Replace(isbn, "ISBN", "");
             //common ocr error.
@@ -246,9 +265,9 @@ namespace ExtractISBNFromPDF
             try
             {
                 reader = new PdfReader(fullFileName);
+                text = new StringBuilder();
                 for (int i = startPage; i <= endPage; i++)
                 {
-                    text = new StringBuilder();
 
                     strategy = new SimpleTextExtractionStrategy();
                     currentText = PdfTextExtractor.GetTextFromPage(reader, i, strategy);
@@ -262,6 +281,10 @@ namespace ExtractISBNFromPDF
             catch (Exception ex)
             {
                 Console.Out.WriteLine(ex.Message);
+                if (reader != null)
+                {
+                    reader.Close();
+                }
                 return null;
             }
         }

@@ -72,6 +72,24 @@ namespace ExtractISBNFromPDF.Tests
         }
 
         [Fact]
+        public void XmpRewriteReplacesAnExistingOutputAndSaveReportsAFailedWrite()
+        {
+            string dir = TestPdf.NewFolder();
+            string book = TestPdf.Text(Path.Combine(dir, "one.pdf"), "ISBN 978-0-306-40615-7");
+            string output = Path.Combine(dir, "out.pdf");
+            File.WriteAllText(output, new string('x', 100000));
+            PdfInfoWorks works = new PdfInfoWorks();
+            Assert.Equal("true", works.WriteXmpMetaData(book, output, works.constructSchemaWithISBN("9780306406157")));
+            Assert.EndsWith("%%EOF", File.ReadAllText(output).TrimEnd());
+
+            File.WriteAllText(Path.Combine(dir, "bad.pdf"), "not a pdf");
+            Book bad = new Book(Path.Combine(dir, "bad.pdf"), dir);
+            bad.ReWriteNewXMPbool = true;
+            bad.Isbn = "9780306406157";
+            Assert.False(bad.Save());
+        }
+
+        [Fact]
         public void JustRenameOriginalFileMovesTheBookAndNothingIsWrittenWithoutRename()
         {
             string source = TestPdf.NewFolder();

@@ -13,6 +13,8 @@ namespace ExtractISBNFromPDF.Tests
             Book without = new Book(TestPdf.Text(Path.Combine(dir, "without.pdf"), "No number here"), dir);
             Scanner scanner = new Scanner();
 
+            Assert.Contains("A title", new PdfInfoWorks().extractTextusingIText(withIsbn.FullName, 1, 2));
+            Assert.Contains("A title", new PDFExtractor().extractTextusingIText(withIsbn.FullName, 1, 2));
             Assert.Equal("9780306406157", scanner.TextScan(withIsbn));
             Assert.Equal("9780306406157", withIsbn.Isbn);
             Assert.Null(scanner.TextScan(without));
