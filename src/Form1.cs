@@ -76,7 +76,6 @@ namespace ExtractISBNFromPDF
                 b.RenameWithNewISBNbool = settings.RenameWithNewISBNbool;
                 b.JustRenameOriginalFile = settings.JustRenameOriginalFile;
                 string isbn;
-                bool saved = false;
                 if (settings.ScanTextOnly)
                 {
                     isbn = scanner.TextScan(b);
@@ -91,10 +90,10 @@ namespace ExtractISBNFromPDF
                 }
                 if (isbn != null && b.RenameWithNewISBNbool)
                 {
-                    saved = b.Save();
+                    b.Save();
                 }
                 b.cleanUp();
-                listViewResults.Items.Add(new ListViewItem(new[] { file.FullName, isbn ?? "", saved ? b.NewFileName : "" }));
+                listViewResults.Items.Add(new ListViewItem(new[] { file.FullName, isbn ?? "", b.IsActuallySaved ? b.NewFileName : "" }));
             }
         }
 

@@ -258,17 +258,15 @@ namespace ExtractISBNFromPDF
             {
                 return null;
             }
-            StringBuilder text = null;
+            StringBuilder text = new StringBuilder();
             PdfReader reader = null;
             ITextExtractionStrategy strategy = null;
             string currentText = null;
             try
             {
                 reader = new PdfReader(fullFileName);
-                text = new StringBuilder();
                 for (int i = startPage; i <= endPage; i++)
                 {
-
                     strategy = new SimpleTextExtractionStrategy();
                     currentText = PdfTextExtractor.GetTextFromPage(reader, i, strategy);
                     currentText = System.Text.Encoding.UTF8.GetString(Encoding.Convert(Encoding.Default, Encoding.UTF8, Encoding.Default.GetBytes(currentText)));
