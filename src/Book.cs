@@ -52,8 +52,8 @@ namespace ExtractISBNFromPDF
             // plus " tempthumbnails". cleanUp deletes this folder.
             this.thumbnailsTempDir = Path.Combine(input.DirectoryName, input.Name + " tempthumbnails");
             // ToUpper makes the extension match case-insensitive, so ".Pdf" is accepted too.
-            String extention = System.IO.Path.GetExtension(fullName).ToUpper();
-            switch (extention)
+            String extension = System.IO.Path.GetExtension(fullName).ToUpper();
+            switch (extension)
             {
                 case ".PDF":
                     bookType = BookType.PDF;
@@ -217,14 +217,14 @@ namespace ExtractISBNFromPDF
                             try
                             {
                                 logger.Log(LogLevel.Trace, "Procedure SaveXMP called to Save XMP Data ");
-                                PdfInfoWorks pdfIsIt = new PdfInfoWorks();
+                                PdfInfoWorks pdfWorks = new PdfInfoWorks();
                                 DirectoryInfo saveDirectory = new DirectoryInfo(saveDir);
 
                                 if (!saveDirectory.Exists)
                                 {
                                     saveDirectory.Create();
                                 }
-                                return pdfIsIt.WriteXmpMetaData(fullName, NewFileName, metaData) == "true";
+                                return pdfWorks.WriteXmpMetaData(fullName, NewFileName, metaData) == "true";
 
                             }
                             catch (Exception)
@@ -248,18 +248,18 @@ namespace ExtractISBNFromPDF
             // millisecond, all without padding, plus a random number from 0 to 98. For example, 5
             // Mar 2024 09:07:03.045 with 12 drawn gives "2024t3597345" followed by "12". Because
             // nothing is padded, different times can give the same text.
-            DateTime telNow = DateTime.Now;
-            var someNumber = telNow.Year.ToString();
-            someNumber = someNumber + "t" + telNow.Month.ToString();
-            someNumber = someNumber + telNow.Day.ToString();
-            someNumber = someNumber + telNow.Hour.ToString();
-            someNumber = someNumber + telNow.Minute.ToString();
-            someNumber = someNumber + telNow.Second.ToString();
-            someNumber = someNumber + telNow.Millisecond.ToString();
+            DateTime now = DateTime.Now;
+            var folderStamp = now.Year.ToString();
+            folderStamp = folderStamp + "t" + now.Month.ToString();
+            folderStamp = folderStamp + now.Day.ToString();
+            folderStamp = folderStamp + now.Hour.ToString();
+            folderStamp = folderStamp + now.Minute.ToString();
+            folderStamp = folderStamp + now.Second.ToString();
+            folderStamp = folderStamp + now.Millisecond.ToString();
 
             Random rand = new Random();
-            int randomno = rand.Next(99);
-            someNumber = someNumber + randomno.ToString();
+            int randomNumber = rand.Next(99);
+            folderStamp = folderStamp + randomNumber.ToString();
             // The stamp above is built before this check. It only becomes part of a path once an
             // ISBN is known. With no ISBN nothing is written and the method returns false.
             if (isbn == null)
@@ -271,7 +271,7 @@ namespace ExtractISBNFromPDF
             // This reassigns saveDir, so every call nests one level deeper under the previous
             // dated folder. Calling Save twice on one Book puts the second copy inside the first
             // folder.
-            this.saveDir = Path.Combine(saveDir, Isbn + " " + someNumber);
+            this.saveDir = Path.Combine(saveDir, Isbn + " " + folderStamp);
             // This must come after saveDir is reassigned so that the file lands inside the new
             // per-ISBN folder. The result is "<ISBN> <original name>".
             this.newFileName = Path.Combine(saveDir, Isbn + " " + name);
@@ -303,11 +303,11 @@ namespace ExtractISBNFromPDF
                         // newFileName is already rooted, so Path.Combine returns it unchanged. The
                         // .opf file sits beside the renamed PDF.
                         opfName = Path.Combine(saveDir, opfName);
-                        DirectoryInfo of = new DirectoryInfo(saveDir);
+                        DirectoryInfo opfDirectory = new DirectoryInfo(saveDir);
 
-                        if (!of.Exists)
+                        if (!opfDirectory.Exists)
                         {
-                            of.Create();
+                            opfDirectory.Create();
                         }
 
                         // opfMeta is filled by GenerateOPF above, so this write depends on that
@@ -331,8 +331,8 @@ namespace ExtractISBNFromPDF
             switch (bookType)
             {
                 case BookType.PDF:
-                    PdfInfoWorks pdfIsIt = new PdfInfoWorks();
-                    this.metaData = pdfIsIt.constructSchemaWithISBN(isbn);
+                    PdfInfoWorks pdfWorks = new PdfInfoWorks();
+                    this.metaData = pdfWorks.constructSchemaWithISBN(isbn);
                     break;
                 case BookType.EPUB:
                 case BookType.CHM:
@@ -346,8 +346,8 @@ namespace ExtractISBNFromPDF
             switch (bookType)
             {
                 case BookType.PDF:
-                    PdfInfoWorks pdfIsIt = new PdfInfoWorks();
-                    this.opfMeta = pdfIsIt.GenerateOPF(isbn);
+                    PdfInfoWorks pdfWorks = new PdfInfoWorks();
+                    this.opfMeta = pdfWorks.GenerateOPF(isbn);
                     break;
                 case BookType.EPUB:
                 case BookType.CHM:
