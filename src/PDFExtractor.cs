@@ -69,20 +69,20 @@ namespace ExtractISBNFromPDF
             try
             {
                 logger.Log(LogLevel.Trace, "Doing OCR Using Library on " + fullFileName);
-                TesseractEngine _Tesseract;
-                _Tesseract = new TesseractEngine(@"./tessdata", "eng", EngineMode.TesseractOnly);
+                TesseractEngine engine;
+                engine = new TesseractEngine(@"./tessdata", "eng", EngineMode.TesseractOnly);
                 // AutoOsd adds orientation and script detection to automatic page segmentation.
-                _Tesseract.DefaultPageSegMode = PageSegMode.AutoOsd;
+                engine.DefaultPageSegMode = PageSegMode.AutoOsd;
                 Pix loaded = Pix.LoadFromFile(fullFileName);
                 // Straightening a rotated scan first helps line detection.
                 Pix img = loaded.Deskew();
                 loaded.Dispose();
-                Page recognized = _Tesseract.Process(img);
+                Page recognized = engine.Process(img);
                 string OCRText = recognized.GetText();
                 recognized.Dispose();
                 img.Dispose();
-                _Tesseract.Dispose();
-                return OCRText.ToString();
+                engine.Dispose();
+                return OCRText;
             }
             catch(Exception e)
             {

@@ -125,7 +125,6 @@ namespace ExtractISBNFromPDF
                     reader = new PdfReader(src);
                     fs = new FileStream(outputFile, FileMode.Create, FileAccess.ReadWrite);
                     pdfstamper = new PdfStamper(reader, fs);
-                    PdfInfoWorks pdfWorks = new PdfInfoWorks();
                     pdfstamper.XmpMetadata = metaData;
                     pdfstamper.Close();
                     reader.Close();
@@ -383,15 +382,15 @@ namespace ExtractISBNFromPDF
             try
             {
                 logger.Log(LogLevel.Trace, "Procedure doTesserOCRUsingLibrary ");
-                TesseractEngine _Tesseract;
+                TesseractEngine engine;
                 // Uses English data from "./tessdata" relative to the working directory.
-                _Tesseract = new TesseractEngine(@"./tessdata", "eng", EngineMode.Default);
-                _Tesseract.DefaultPageSegMode = PageSegMode.AutoOsd;
-                Page ocrPage = _Tesseract.Process(imgBitmap);
+                engine = new TesseractEngine(@"./tessdata", "eng", EngineMode.Default);
+                engine.DefaultPageSegMode = PageSegMode.AutoOsd;
+                Page ocrPage = engine.Process(imgBitmap);
                 string OCRText = ocrPage.GetText();
                 ocrPage.Dispose();
-                _Tesseract.Dispose();
-                return OCRText.ToString();
+                engine.Dispose();
+                return OCRText;
             }
             catch(Exception e)
             {
