@@ -197,26 +197,23 @@ namespace ExtractISBNFromPDF
         {
             XmlDocument sch_doc = new XmlDocument();
             sch_doc.Load(@"XMLFILE3.txt");
-            String fname = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             PdfReader reader = new PdfReader(inputFile);//read
             using (FileStream fs = new FileStream(outputFile, FileMode.Create, FileAccess.Write, FileShare.None))
             using (PdfStamper stamper = new PdfStamper(reader, fs))
             {
                 XmpBasicSchema basicSchema = new XmpBasicSchema();
-                XmpArray blackb = new XmpArray("rdf:Seq");
-
                 MemoryStream ms = new MemoryStream();
                 XmpWriter xmp = new XmpWriter(ms);
                 xmp.AddRdfDescription(basicSchema);
                 xmp.Close();
-                string x = " <rdf:Description xmlns:prism=";
-                string y = @"http://prismstandard.org/namespaces/basic/2.0/";
-                y = "\"" + y + "\"";
-                x = x + y + " rdf:about=\"\">" + "<prism:isbn>9783540721215</prism:isbn>" + "</rdf:Description>" + "</rdf:RDF>";
+                string prismDescription = " <rdf:Description xmlns:prism=";
+                string prismNamespace = @"http://prismstandard.org/namespaces/basic/2.0/";
+                prismNamespace = "\"" + prismNamespace + "\"";
+                prismDescription = prismDescription + prismNamespace + " rdf:about=\"\">" + "<prism:isbn>9783540721215</prism:isbn>" + "</rdf:Description>" + "</rdf:RDF>";
 
                 // ASCII decoding turns any non-ASCII byte into '?'.
                 String text = System.Text.Encoding.ASCII.GetString(ms.ToArray());
-                text = text.Replace("</rdf:RDF>", x);
+                text = text.Replace("</rdf:RDF>", prismDescription);
                 ms = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text));
                 text = System.Text.Encoding.UTF8.GetString(ms.ToArray());
                 MessageBox.Show(text);
@@ -231,12 +228,12 @@ namespace ExtractISBNFromPDF
         {
             logger.Log(LogLevel.Trace, "Procedure ReadXmpMetadata Called ");
 
-            PdfReader read = new PdfReader("D:\\rrrrr\\Unknown\\Unknown\\CalireISN\\Unknown changed - Unknown.pdf");
-            byte[] muraj = read.Metadata;
-            String x = System.Text.Encoding.UTF8.GetString(muraj, 0, muraj.Length);
+            PdfReader reader = new PdfReader("D:\\rrrrr\\Unknown\\Unknown\\CalireISN\\Unknown changed - Unknown.pdf");
+            byte[] meta = reader.Metadata;
+            String xmp = System.Text.Encoding.UTF8.GetString(meta, 0, meta.Length);
             FileStream fs = new FileStream("D:\\rrrrr\\Unknown\\Unknown\\CalireISN\\Unknown changed - Unknown.meta.txt", System.IO.FileMode.Create, System.IO.FileAccess.Write, FileShare.None);
-            Byte[] bita = System.Text.UTF8Encoding.UTF8.GetBytes(x);
-            fs.Write(bita, 0, bita.Length);
+            Byte[] bytes = System.Text.UTF8Encoding.UTF8.GetBytes(xmp);
+            fs.Write(bytes, 0, bytes.Length);
             fs.Flush();
             fs.Close();
             return null;
