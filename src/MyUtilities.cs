@@ -34,7 +34,7 @@ namespace ExtractISBNFromPDF
             catch (UnauthorizedAccessException e)
             {
                 // This code just logs the message and continues.
-                logger.Log(LogLevel.Trace, "Procdure WalkDirectoryTree UnauthorizedAccessException" + e.Message);
+                logger.Log(LogLevel.Trace, "Procedure WalkDirectoryTree UnauthorizedAccessException" + e.Message);
             }
 
             catch (System.IO.DirectoryNotFoundException e)
@@ -55,7 +55,7 @@ namespace ExtractISBNFromPDF
                     foreach (DirectoryInfo dirInfo in subDirs)
                     {
 
-                        // Resursive call for each subdirectory.
+                        // Recursive call for each subdirectory.
                         WalkDirectoryTree(dirInfo, ref list);
                     }
             }

@@ -103,7 +103,7 @@ namespace ExtractISBNFromPDF
             FileInfo inputFile = new FileInfo(fullFileName);
             DirectoryInfo directory = inputFile.Directory;
             string fullDirPath = directory.FullName;
-            string outputFile = Path.Combine(@fullDirPath, inputFile.Name);
+            string outputFile = Path.Combine(fullDirPath, inputFile.Name);
             string p_name = "\"" + fullFileName + "\"";
             string outp_name = "\"" + outputFile + "\"";
 
@@ -122,8 +122,8 @@ namespace ExtractISBNFromPDF
 
             Console.WriteLine("Output:");
             Console.WriteLine(output);
-            string text = System.IO.File.ReadAllText(@outputFile + ".txt");
-            System.IO.FileInfo txtFile = new FileInfo(@outputFile + ".txt");
+            string text = System.IO.File.ReadAllText(outputFile + ".txt");
+            System.IO.FileInfo txtFile = new FileInfo(outputFile + ".txt");
             txtFile.Delete();
             return text;
 

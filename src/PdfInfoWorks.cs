@@ -345,7 +345,7 @@ namespace ExtractISBNFromPDF
             FileInfo inputFile = new FileInfo(fullFileName);
             DirectoryInfo directory = inputFile.Directory;
             string fullDirPath = directory.FullName;
-            string outputFile = Path.Combine(@fullDirPath, inputFile.Name);
+            string outputFile = Path.Combine(fullDirPath, inputFile.Name);
             string p_name = "\"" + fullFileName + "\"";
             string outp_name = "\"" + outputFile + "\"";
             System.Diagnostics.Process prc = new System.Diagnostics.Process();
@@ -362,8 +362,8 @@ namespace ExtractISBNFromPDF
 
             // The result is read from "<image>.txt", then deleted so nothing stays beside the
             // image.
-            string text = System.IO.File.ReadAllText(@outputFile + ".txt");
-            System.IO.FileInfo txtFile = new FileInfo(@outputFile + ".txt");
+            string text = System.IO.File.ReadAllText(outputFile + ".txt");
+            System.IO.FileInfo txtFile = new FileInfo(outputFile + ".txt");
             txtFile.Delete();
             return text;
         }
